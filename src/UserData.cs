@@ -148,9 +148,9 @@ public class UserData
 
 		// 오후 7:00 이후 -> 다음날
 		if( ts.TotalSeconds > 0 ) {
-			// After 19:00 the delay is counted in whole hours, ignoring minutes. Example: at
-			// 21:45, 86400 + 68400 - 75600 = 79200 s, about 19:45 the next day.
-			calTime = ( 60 * 60 * 24 ) + ( _CallTime * 60 * 60 ) - ( DateTime.Now.Hour * 3600 );
+			// After 19:00 the delay runs to 19:00 the next day. Example: at 21:45, 86400 - 9900 =
+			// 76500 s.
+			calTime = ( 60 * 60 * 24 ) - (int)ts.TotalSeconds;
 
 			// The delay is never shorter than 10 s.
 			if( calTime < 10 ) {
@@ -189,7 +189,7 @@ public class UserData
 			
 			GameDataManager.Instance.SetJsonData( KeyName.NAME_G_USE_ITEM_COUNT.ToString(), GameManager.UseCounting );
 			GameDataManager.Instance.SetJsonData( KeyName.NAME_G_PURCHASE_ITEM.ToString(), ( GameManager.IsPurchaseItem ) ? 1 : 0 );
-			GameDataManager.Instance.SetJsonData( KeyName.NAME_U_FIRST_USER.ToString(), ( GameManager.IsFirstUser ) ? 1 : 0 );
+			GameDataManager.Instance.SetJsonData( KeyName.NAME_U_FIRST_USER.ToString(), ( GameManager.IsFirstUser ) ? 0 : 1 );
 
             GameDataManager.Instance.SetJsonData( KeyName.NAME_U_FIRST_INTRO.ToString(), ( GameManager.IsFirstIntro ) ? 0 : 0 );
 
@@ -215,11 +215,11 @@ public class UserData
 	public void UpdateAchievement() {
 		// Thresholds: 200 stars and 50 tickets.
 		if( StarData.HaveStarCount >= 200 ) {
-			Singleton<GPGSManager>.Instance.UnlockAchievement( "ACHIEVEMENT_ID_PLACEHOLDER_1" );
+			Singleton<GPGSManager>.Instance.UnlockAchievement( com.velmevel.takoyaki._HaveStarAmout_200 );
 		}
 
 		if( TicketData.HaveCurTicketCount >= 50 ) {
-			Singleton<GPGSManager>.Instance.UnlockAchievement( "ACHIEVEMENT_ID_PLACEHOLDER_2" );
+			Singleton<GPGSManager>.Instance.UnlockAchievement( com.velmevel.takoyaki._TicketKing );
 		}
 	}
 

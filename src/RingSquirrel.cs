@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RingSquirrel : MonoBehaviour {
+	public void StopCorou() {
+		StopAllCoroutines();
+	}
+}
