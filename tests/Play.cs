@@ -9,15 +9,20 @@ using Xunit;
 static class Play
 {
 	public static void Launch() {
+		Engine.Reset();
 		Application.persistentDataPath = Path.Combine( Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString() );
 		GameManager.IsGamePremium = false;
 		InAppManager.AnswerPaid = false;
-		Relaunch();
+		Start();
 	}
 
 	// Quits and starts again on the same saved data.
 	public static void Relaunch() {
 		Engine.Quit();
+		Start();
+	}
+
+	static void Start() {
 		Engine.Reset();
 		Scenes.Start();
 		Engine.Frame( 0.1f );
