@@ -89,8 +89,9 @@ public static class Scenes
 
 		GameObject ticketAD = Make( "TicketAD" );
 		ticketAD.AddComponent<UISprite>().spriteName = "ticket_ad_popup";
-		ticketAD.AddComponent<TicketAD>().ResultTicket = Make( "ResultTicket" );
-		ticketAD.GetComponent<TicketAD>().ResultTicket.AddComponent<UISprite>().spriteName = "ticket_x3";
+		GameObject result = Make( "ResultTicket" );
+		result.AddComponent<UISprite>().spriteName = "ticket_x3";
+		ticketAD.AddComponent<TicketAD>().ResultTicket = result;
 		ticketAD.SetActive( true );
 	}
 
