@@ -75,19 +75,19 @@ public class ShopData
 		bool ret = false;
 
 		if( 0 <= index && index < 2 ) {
-			if( _HaveRazerCount + itemCount <= 99 ) {
+			if( _HaveRazerCount + itemCount <= _MaxRazerCount ) {
 				ret = true;
 			} else {
 				ret = false;
 			}
 		} else if( 2 <= index && index < 4 ) {
-			if( _HaveUnFreezeCount + itemCount <= 99 ) {
+			if( _HaveUnFreezeCount + itemCount <= _MaxUnFreezeCount ) {
 				ret = true;
 			} else {
 				ret = false;
 			}
 		} else if( 4 <= index && index < 6 ) {
-			if( _HaveBubbleCount + itemCount <= 99 ) {
+			if( _HaveBubbleCount + itemCount <= _MaxBubbleCount ) {
 				ret = true;
 			} else {
 				ret = false;
