@@ -47,8 +47,8 @@ public class ShopData
 		_HaveCustumesState[ 0 ] = CUSTUME_STATE.NAME_C_CUSTUME_WEAR;
 
 		for( int i = 1; i < 5; i++ ) {
-			// Keys are the names of CUSTUME_STATE values 1000+i, the same keys OutputData writes.
-			CUSTUME_STATE temp = (CUSTUME_STATE)GameDataManager.Instance.GetJsonData( ( (CUSTUME_STATE)( 1000 + i ) ).ToString(), 0 );
+			// The same keys OutputData writes.
+			CUSTUME_STATE temp = (CUSTUME_STATE)GameDataManager.Instance.GetJsonData( ( CUSTUME_STATE.NAME_C_CUSTUME_0 + i ).ToString(), 0 );
 			_HaveCustumesState[ i ] = temp; 
 
 			if( temp == CUSTUME_STATE.NAME_C_CUSTUME_WEAR ) {
@@ -201,7 +201,7 @@ public class ShopData
 		GameDataManager.Instance.SetJsonData( KeyName.NAME_I_CUR_PURCHASE_PACKAGE_ITEM.ToString(), ( _IsPurchasePackageItem ) ? 1 : 0 );
 
 		for( int i = 0; i < _HaveCustumesState.Length; i++ ) {
-			GameDataManager.Instance.SetJsonData( ( (CUSTUME_STATE)( 1000 + i ) ).ToString(), (int)_HaveCustumesState[ i ] );
+			GameDataManager.Instance.SetJsonData( ( CUSTUME_STATE.NAME_C_CUSTUME_0 + i ).ToString(), (int)_HaveCustumesState[ i ] );
 		}
 	}
 
