@@ -27,16 +27,16 @@ public class GoldManager : MonoBehaviour {
 	/// panel reappears.
 	/// </summary>
 	void OnEnable() {
-		UpdateGoldtCount();
+		UpdateGoldCount();
 	}
 
-	public void UpdateGoldtCount() {
-		int haveStarCount = GameManager.Instance.UserData.GoldData.HaveGoldCount;
+	public void UpdateGoldCount() {
+		int haveGoldCount = GameManager.Instance.UserData.GoldData.HaveGoldCount;
 
-		if( haveStarCount > 999 ) {
-			CountLabel.text =  haveStarCount.ToString();
+		if( haveGoldCount > 999 ) {
+			CountLabel.text =  haveGoldCount.ToString();
 		} else {
-			CountLabel.text =  haveStarCount.ToString();
+			CountLabel.text =  haveGoldCount.ToString();
 		}
 	}
 

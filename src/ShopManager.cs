@@ -73,7 +73,7 @@ public class ShopManager : MonoBehaviour {
 			GameDataManager.Instance.StartSavingGameData( false );
 
 			if( StarManager.Instance != null ) {
-				StarManager.Instance.UpdateStartCount();
+				StarManager.Instance.UpdateStarCount();
 			}
 
 			if( TicketManager.Instance != null ) {
@@ -84,7 +84,7 @@ public class ShopManager : MonoBehaviour {
 			GameDataManager.Instance.StartSavingGameData( false );
 
 			if( GoldManager.Instance != null ) {
-				GoldManager.Instance.UpdateGoldtCount();
+				GoldManager.Instance.UpdateGoldCount();
 			}
 		}
 	}

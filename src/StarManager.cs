@@ -16,13 +16,13 @@ public class StarManager : MonoBehaviour {
 	}
 
 	void OnEnable() {
-		UpdateStartCount();
+		UpdateStarCount();
 	}
 
 	/// <summary>
 	/// Above 999 a "+" is appended, e.g. 1200 shows as "X 1200+".
 	/// </summary>
-	public void UpdateStartCount() {
+	public void UpdateStarCount() {
 		int haveStarCount = GameManager.Instance.UserData.StarData.HaveStarCount;
 
 		if( haveStarCount > 999 ) {

@@ -13,7 +13,7 @@ public class ShopTests
 		Play.Load( 1 );
 		Assert.Equal( "X 1200+", Play.Text( "StarManager" ) );
 		Play.User.StarData.Init( 999 );
-		StarManager.Instance.UpdateStartCount();
+		StarManager.Instance.UpdateStarCount();
 		Assert.Equal( "X 999", Play.Text( "StarManager" ) );
 		Play.Click( "StarManager", "OnClick_OpenShop" );
 		Assert.NotNull( GameObject.Find( "Audio-sfxUIButtonSound3" ) );
