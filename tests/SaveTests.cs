@@ -4,7 +4,7 @@ using Xunit;
 public class SaveTests
 {
 	[Fact]
-	public void Job04_ProgressKeptAcrossLaunches() {
+	public void ProgressKeptAcrossLaunches() {
 		Play.Launch();
 		Assert.Equal( new[] { 0, 0, 9, 1, 1, 1 }, new[] { Play.User.StarData.HaveStarCount, Play.User.GoldData.HaveGoldCount, Play.User.TicketData.HaveCurTicketCount, Play.User.ShopData.HaveRazerCount, Play.User.ShopData.HaveUnFreezeCount, Play.User.ShopData.HaveBubbleCount } );
 

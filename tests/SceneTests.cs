@@ -7,7 +7,7 @@ public class SceneTests
 	static float Volume( string name ) { return GameObject.Find( name ).GetComponent<AudioSource>().volume; }
 
 	[Fact]
-	public void Job01_MusicPerScene() {
+	public void MusicPerScene() {
 		Play.Launch();
 		Play.Wait( 1.2f );
 		Assert.Equal( 0.5f, Volume( "Audio-TitleMusic" ) );
@@ -25,7 +25,7 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void Job02_MusicOffAndOn() {
+	public void MusicOffAndOn() {
 		Play.Launch();
 		Play.Click( "BaseManager", "Close" );
 		Assert.Null( GameObject.Find( "Audio-TitleMusic" ) );
@@ -43,7 +43,7 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void Job03_SettingsKeptAcrossLaunches() {
+	public void SettingsKeptAcrossLaunches() {
 		CultureInfo culture = CultureInfo.CurrentUICulture;
 		try {
 			CultureInfo.CurrentUICulture = new CultureInfo( "ja-JP" );
@@ -80,7 +80,7 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void Job15_MenuBarSlidesAndTurnsArrow() {
+	public void MenuBarSlidesAndTurnsArrow() {
 		Play.Launch();
 		GlobalData.CurLanguage = GlobalData.Language.KOR;
 		Play.Load( 1 );
@@ -99,7 +99,7 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void Job16_TouchEffectPlaysOnceAndHides() {
+	public void TouchEffectPlaysOnceAndHides() {
 		Play.Launch();
 		TouchEffect effect = Scenes.Touch;
 		effect.Play( new Vector3( 3, 4, 0 ) );
@@ -112,7 +112,7 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void Job17_AnimationEvents() {
+	public void AnimationEvents() {
 		Play.Launch();
 		Play.Load( 2 );
 		Play.Click( "Animated", "disableAnimator" );
@@ -131,7 +131,7 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void Job18_DestroyedSadTakoStopsBubble() {
+	public void DestroyedSadTakoStopsBubble() {
 		Play.Launch();
 		Play.Load( 2 );
 		Transform bubble = GameObject.Find( "Bubble" ).transform;

@@ -7,7 +7,7 @@ public class ShopTests
 	static string Tag( string tag ) { return LangManager.Instance.GetText_tag( tag ); }
 
 	[Fact]
-	public void Job05_StarCounterAndStarShop() {
+	public void StarCounterAndStarShop() {
 		Play.Launch();
 		Play.User.StarData.Init( 1200 );
 		Play.Load( 1 );
@@ -22,7 +22,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job06_GoldCounterAndGoldShop() {
+	public void GoldCounterAndGoldShop() {
 		Play.Launch();
 		Play.User.GoldData.Init( 1500 );
 		Play.Load( 1 );
@@ -33,7 +33,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job07_GoldShopListsPacksAndStoreAnswersUnpaid() {
+	public void GoldShopListsPacksAndStoreAnswersUnpaid() {
 		Play.Launch();
 		Play.Load( 1 );
 		Play.Click( "GoldManager", "OnClick_OpenShop" );
@@ -53,7 +53,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job08_StarShopBuysItemsForStars() {
+	public void StarShopBuysItemsForStars() {
 		Play.Launch();
 		Play.User.StarData.Init( 100 );
 		Play.Load( 1 );
@@ -96,7 +96,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job09_UsingAnItemFailsWhenNoneIsLeft() {
+	public void UsingAnItemFailsWhenNoneIsLeft() {
 		ShopData shop = new ShopData();
 		shop.InitItems( 1, 0, 2 );
 		Assert.True( shop.DecreaseRazerCount() );
@@ -108,7 +108,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job10_CostumesOneWornAndSaved() {
+	public void CostumesOneWornAndSaved() {
 		Play.Launch();
 		Play.User.PurchaseCustume( 2 );
 		Play.User.SetCustume( 4 );
@@ -122,7 +122,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job11_PackageOfferHiddenFor24Hours() {
+	public void PackageOfferHiddenFor24Hours() {
 		Play.Launch();
 		Assert.False( Play.User.ShopData.CheckPackageTimer() );
 		Play.User.ShopData.OutputHidePackageTime();

@@ -5,7 +5,7 @@ using Xunit;
 public class TicketTests
 {
 	[Fact]
-	public void Job12_TicketsRechargedForTimeAway() {
+	public void TicketsRechargedForTimeAway() {
 		Play.Launch();
 		Play.User.TicketData.Init( 5, 0, false );
 		Play.User.TicketData.PrevTime = DateTime.Now.AddSeconds( -1000 );
@@ -44,7 +44,7 @@ public class TicketTests
 	}
 
 	[Fact]
-	public void Job13_TicketTimerCountsDownInLevelSelect() {
+	public void TicketTimerCountsDownInLevelSelect() {
 		Play.Launch();
 		Play.User.TicketData.Init( 8, 0, false );
 		Play.User.TicketData.PrevTime = DateTime.Now.AddSeconds( -418 );
@@ -73,7 +73,7 @@ public class TicketTests
 	}
 
 	[Fact]
-	public void Job14_RewardedVideoGivesThreeTickets() {
+	public void RewardedVideoGivesThreeTickets() {
 		Play.Launch();
 		Play.Load( 1 );
 		Play.Click( "TicketAD", "OnClick_OpenTicketAD" );

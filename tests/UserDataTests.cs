@@ -5,7 +5,7 @@ using Xunit;
 public class UserDataTests
 {
 	[Fact]
-	public void Job19_BestStageResultKept() {
+	public void BestStageResultKept() {
 		Play.Launch();
 		Play.User.SetStarCount( 1, 2 );
 		Play.User.SetStarCount( 1, 1 );
@@ -16,7 +16,7 @@ public class UserDataTests
 	}
 
 	[Fact]
-	public void Job20_CollectionCountsPerTenStagesUpTo99() {
+	public void CollectionCountsPerTenStagesUpTo99() {
 		Play.Launch();
 		Play.User.SetCollectionCount( 10 );
 		Play.User.SetCollectionCount( 11 );
@@ -26,7 +26,7 @@ public class UserDataTests
 	}
 
 	[Fact]
-	public void Job21_StoryStates() {
+	public void StoryStates() {
 		Play.Launch();
 		Assert.False( Play.User.GetStoryStartState( 9 ) );
 		Play.User.SetStoryStartState( 9 );
@@ -39,7 +39,7 @@ public class UserDataTests
 	}
 
 	[Fact]
-	public void Job22_DailyReminderAt19() {
+	public void DailyReminderAt19() {
 		Play.Launch();
 		LocalNotification.Scheduled.Clear();
 		Engine.Pause( true );
@@ -51,7 +51,7 @@ public class UserDataTests
 	}
 
 	[Fact]
-	public void Job23_AchievementsUnlockedAt200StarsAnd50Tickets() {
+	public void AchievementsUnlockedAt200StarsAnd50Tickets() {
 		Play.Launch();
 		var unlocked = Singleton<GPGSManager>.Instance.UnlockedAchievements;
 		Play.User.StarData.Init( 199 );
